@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PausePanel : MonoBehaviour {
+	public GameObject DiePanel;
+
+	public void Die (){
+		DiePanel.SetActive(true);
+	}
+}
