@@ -96,6 +96,7 @@ public static class Example {
 			Input.held.Add("Hand");
 			Engine.Step(Frame);
 			Input.held.Remove("Hand");
+			Engine.Step(Frame);
 			break;
 		case "dial":
 			foreach (char digit in word[1]) {

@@ -33,6 +33,8 @@ public class PhoneCallScript : MonoBehaviour {
 		// 3 in that order sets CorrectNum.
 		if(Code == 4){
 			But = false;
+			cut = true;
+			put = true;
 		}
 		if (Code == 9 && But == false){
 			cut = false;
@@ -52,8 +54,10 @@ public class PhoneCallScript : MonoBehaviour {
 			CorrectNum = false;
 		}
 		
-		// This check runs on every frame while Die stays true.
-		if(Die){
+		// A wrong dial sets up the death once; WrongDial stays true until 1, 3, 4 or 9 clears it,
+		// and a death set up earlier and cleared since is stopped.
+		if(Die && WrongDial == false){
+			StopAllCoroutines ();
 			StartCoroutine (DieAfter());
 			audio.PlayOneShot(GngToDie);
 			WrongDial = true;

@@ -17,7 +17,7 @@ public class PhotoFallTrig : MonoBehaviour {
 	 /// removes itself.
 	 /// </summary>
 	 IEnumerator OnTriggerEnter (Collider other){
-        if(other.gameObject.tag == "Player"){
+        if(other.gameObject.tag == "Player" && PhotoToFall.GetComponent<Rigidbody>() == null){
 			audio.PlayOneShot(GlassBrkSound);
 			// Adding a Rigidbody hands the photo over to gravity so it falls.
 			PhotoToFall.AddComponent<Rigidbody>();

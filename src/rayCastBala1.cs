@@ -19,8 +19,8 @@ public class rayCastBala1 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		Vector3 fwd = transform.TransformDirection(Vector3.forward);
-		// The hand icons and Rayswitch change only when the ray hits something. On a miss they
-		// keep their last state.
+		// The hand icons change only when the ray hits something. On a miss they keep their last
+		// state, and Rayswitch is cleared.
 		if (Physics.Raycast(transform.position, fwd, out hit, rayLength)){
 			if (hit.collider.gameObject.tag == "Photo") {
 				handXhair.SetActive(true);
@@ -34,6 +34,9 @@ public class rayCastBala1 : MonoBehaviour {
 				Rayswitch = false;
 				}
 			}
+		else {
+			Rayswitch = false;
+		}
 
 		// GetButton is true on every frame the button is held, not just on the press.
 		if (Input.GetButton("Hand")) {

@@ -39,6 +39,9 @@ public class rayCastBala3 : MonoBehaviour {
 				handUseIt2.SetActive(false);
 				}
 			}
+		else {
+			Raycheck = false;
+		}
 
 		// The button is checked on every frame it is held down.
 		if (Input.GetButton ("Hand")) {

@@ -17,6 +17,7 @@ public class rayCastBala6 : MonoBehaviour {
 	public AudioClip HorrorShout;
 	AudioSource audio;
 	bool raycheck;
+	bool dead;
 
 	// Use this for initialization
 	void Start () {
@@ -35,8 +36,9 @@ public class rayCastBala6 : MonoBehaviour {
 		Vector3 fwd = transform.TransformDirection(Vector3.forward);
 		if (Physics.Raycast(transform.position, fwd, out hit, rayLength)){
 			// Looking at an "Enemy" within rayLength kills the player. This check runs every
-			// frame, before the gramophone check.
-			if (hit.collider.gameObject.tag == "Enemy") {
+			// frame, before the gramophone check, and kills once.
+			if (hit.collider.gameObject.tag == "Enemy" && dead == false) {
+				dead = true;
 				GramoPhoneMusicTrig.SetActive(false);
 				waitHiding.gameOver();
 				audio.PlayOneShot(HorrorShout);
@@ -56,8 +58,11 @@ public class rayCastBala6 : MonoBehaviour {
 				handUseIt2.SetActive(false);
 				}
 			}
-		// PlayMusic runs on every frame the button is held, and each call flips On.
-		if (Input.GetButton ("Hand")) {
+		else {
+			raycheck = false;
+		}
+		// PlayMusic runs once a press, and each call flips On.
+		if (Input.GetButtonDown ("Hand")) {
 			if (raycheck == true){
 				PlayMusic();
 			}

@@ -36,6 +36,9 @@ public class rayCastBala7 : MonoBehaviour {
 				handUseIt2.SetActive(false);
 				}
 			}
+		else {
+			Raycheck = false;
+		}
 
 		if (Input.GetButton ("Hand")) {
 			if (Raycheck == true){

@@ -39,6 +39,7 @@ namespace UnityEngine {
 			foreach (var c in routines.ToList())
 				if (c.owner.Live && time >= c.until && (c.waitingOn == null || c.waitingOn.done)) Advance(c);
 			routines.RemoveAll(c => c.done || !c.owner.Live);
+			Input.before = new HashSet<string>(Input.held);
 		}
 
 		public static void Enter (GameObject trigger, Collider other) {
@@ -122,6 +123,8 @@ namespace UnityEngine {
 			if (!c.done) Engine.routines.Add(c);
 			return c;
 		}
+
+		public void StopAllCoroutines () => Engine.routines.RemoveAll(c => c.owner == this);
 	}
 
 	public class Coroutine {
@@ -184,7 +187,9 @@ namespace UnityEngine {
 
 	public static class Input {
 		public static HashSet<string> held = new HashSet<string>();
+		internal static HashSet<string> before = new HashSet<string>();
 		public static bool GetButton (string buttonName) => held.Contains(buttonName);
+		public static bool GetButtonDown (string buttonName) => held.Contains(buttonName) && !before.Contains(buttonName);
 	}
 
 	public class AudioClip : Object {}

@@ -36,6 +36,7 @@ public class GameTests {
 	[Fact]
 	public void TheGramophoneShowsTheEnemyThenDestroysIt () {
 		var enemy = Tagged("Enemy");
+		Input.held.Add("Hand");
 		Play("look GramoPhone", "hand");
 		Assert.True(Example.ray6.GramoPhoneMusicTrig.activeSelf);
 		Assert.True(Example.ray6.HangingEvil.destroyed);
@@ -57,15 +58,20 @@ public class GameTests {
 	public void TheRightNumberGivesTheKey () {
 		Play("dial 4913");
 		Assert.False(HasKey);
-		Play("look Phone", "hand", "dial 4913");
+		Play("look Phone", "hand", "dial 49143");
+		Assert.False(HasKey);
+		Play("dial 4913");
 		Assert.True(HasKey);
 		Assert.False(rayCastBala7.Ray7.Pad.activeSelf);
 	}
 
 	[Fact]
 	public void AWrongDigitKillsFourSecondsLater () {
+		var heard = new System.IO.StringWriter();
+		Engine.log = heard;
 		Play("look Phone", "hand", "dial 2", "wait 3.5");
 		Assert.False(Dead);
+		Assert.Single(heard.ToString().Split('\n'), "sound: GngToDie");
 		Play("wait 1");
 		Assert.True(Dead);
 		Assert.False(rayCastBala7.Ray7.Pad.activeSelf);
