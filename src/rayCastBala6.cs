@@ -52,7 +52,6 @@ public class rayCastBala6 : MonoBehaviour {
 				}
 			else {
 				raycheck = false;
-				raycheck = false;
 				handXhair.SetActive(false);
 				handUseIt1.SetActive(true);
 				handUseIt2.SetActive(false);
