@@ -23,6 +23,7 @@ namespace UnityEngine {
 			objects.Clear();
 			routines.Clear();
 			Input.held.Clear();
+			Input.before.Clear();
 			time = 0;
 		}
 
